@@ -32,9 +32,9 @@ public class Rotator : MonoBehaviour
             // Mouse X torque goes about the down axis, so dragging right spins the grid to the
             // right.
             float h = Input.GetAxis("Mouse X") * rotationSpeed * Time.fixedDeltaTime;
-            float k = Input.GetAxis("Mouse Y") * rotationSpeed * Time.fixedDeltaTime;
+            float v = Input.GetAxis("Mouse Y") * rotationSpeed * Time.fixedDeltaTime;
             rb.AddTorque(Vector3.down * h);
-            rb.AddTorque(Vector3.right * k);
+            rb.AddTorque(Vector3.right * v);
         }
     }
 }
